@@ -101,8 +101,6 @@ namespace DCypher
 
         PlayerIndex controllingPlayer;
 
-        static Random random;
-
         public static Random Random
         {
             get { return random; }
@@ -309,36 +307,6 @@ namespace DCypher
         string[] goName = new string[] { "Show Game Elapsed Time", "Sound Effects Volume", "Music Volume" };
 
         string[,] highScoreNameArray = new string[4, 10];
-
-        enum GameState
-        {
-            StateShowSplashScreen,
-            StateScreenTransition,
-            StateDeviceCancel,
-            StatePlayerSelection,
-            StateStorageDeviceSelect,
-            StateTitleScreen,
-            StateMainMenu,
-            StateModeMenu,
-            StateGameOption,
-            StateClueGameHelp,
-            StateInstructionFileSelect,
-            StateClueGameInstructions,
-            StateTutorialFileSelect,
-            StateTutorial,
-            StateTrialModeStart,
-            StateStartNewGame,
-            StateUserClueGiven,
-            StateUserGuess,
-            StateCheckAnswer,
-            StateGameOver,
-            StateShowHighScore,
-            StateSaveHighScore,
-            StateConfirmExit,
-            StatePurchaseTrialMode,
-            StateScreenFadeIn,
-            StateScreenFadeOut
-        }
 
         GameState currentState = GameState.StateShowSplashScreen;
 

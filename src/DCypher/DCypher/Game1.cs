@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using System.IO;
 #endregion
 
@@ -383,7 +382,7 @@ namespace DCypher
 					if (playerY < 10 && !codeCracked && !stateSwitch)
 					{
 						MiniMap();
-						if (sphereNumberMax == 3 && c0 > -1 && c0 < 4)
+						if (sphereNumberMax == 3 && c1 > -1 && c1 < 4)
 						{
 							DisplaySeqSphere[c0].position = new Vector3(colourObjectPositionX[playerX] - 70.0f, colourObjectPositionY[playerY] - 33.0f, 0);
 							DrawGameObject(DisplaySeqSphere[c0]);
@@ -392,7 +391,7 @@ namespace DCypher
 							DisplaySeqSphere[c3].position = new Vector3(colourObjectPositionX[playerX] - 70.0f, colourObjectPositionY[playerY] + 53.0f, 0);
 							DrawGameObject(DisplaySeqSphere[c3]);
 						}
-						if (sphereNumberMax == 5 && c0 > -1 && c0 < 6)
+						if (sphereNumberMax == 5 && c2 > -1 && c2 < 6)
 						{
 							DisplaySeqSphere[c0].position = new Vector3(colourObjectPositionX[playerX] - 70.0f, colourObjectPositionY[playerY] - 33.0f, 0);
 							DrawGameObject(DisplaySeqSphere[c0]);

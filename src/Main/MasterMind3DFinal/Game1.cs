@@ -130,7 +130,7 @@ namespace DCypher
 
         public void ReadInstructionFile(int fileNum)    // Open the Instruction file and read all the lines into a previously declared instructionLine[] string array.
         {
-            String path = StorageContainer.TitleLocation + "\\" + instructionFile[fileNum] + ".txt";
+            String path = Path.Combine(StorageContainer.TitleLocation, instructionFile[fileNum] + ".txt");
 
             List<string> isolatedLines = new List<string>();
 
