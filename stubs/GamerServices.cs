@@ -2,7 +2,8 @@
 // the Marketplace and the storage-device selector. Not Microsoft's code: written from the game's calls.
 // The game is always a trial: the Marketplace shows its offer and sells nothing, and only a test's own
 // call (Guide.Bought, seen by the tests alone) makes the game bought. A signed-in gamer is signed in to
-// LIVE and allowed to purchase. The selector gives at once a device over Storage/ in the working directory.
+// LIVE and allowed to purchase. The selector ends at once, with a device over Storage/ in the working directory
+// (or none after the nodevice command), and calls the game back either way.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -49,10 +50,12 @@ namespace Microsoft.Xna.Framework.GamerServices
             {
                 NoDevice = false;
                 selection.SetResult(null);
-                return selection.Task;
             }
-            device = new StorageDevice(Path.Combine(Directory.GetCurrentDirectory(), "Storage"));
-            selection.SetResult(device);
+            else
+            {
+                device = new StorageDevice(Path.Combine(Directory.GetCurrentDirectory(), "Storage"));
+                selection.SetResult(device);
+            }
             callback(selection.Task);
             return selection.Task;
         }

@@ -9,7 +9,8 @@ using Xunit;
 namespace DCypher.Tests
 {
     // Each test runs Game1 as Program does, in a folder of its own (so Storage/ starts empty), with gamepad
-    // commands for its standard input, and reads back the screens it printed, one for each command.
+    // commands for its standard input, and reads back the screens it printed, one for each command. A game that
+    // has not ended within 20 s fails the test.
     public abstract class GameTest : IDisposable
     {
         // Start, the setup (or the 2 s it takes to load it again), then A past the trial text or the second splash.
@@ -42,10 +43,14 @@ namespace DCypher.Tests
             Console.SetOut(output);
             try
             {
-                using (Game1 game = new Game1())
+                Task run = Task.Run(() =>
                 {
-                    game.Run();
-                }
+                    using (Game1 game = new Game1())
+                    {
+                        game.Run();
+                    }
+                });
+                Assert.True(run.Wait(TimeSpan.FromSeconds(20)), "the game hangs");
             }
             finally
             {

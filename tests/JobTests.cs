@@ -342,6 +342,11 @@ namespace DCypher.Tests
             Assert.Contains("Code Breaker Zed", screens[8]);
             Assert.Contains("Welcome To D-Cypher", screens[9]);
             Assert.Contains("Code Breaker Guest-On-Controller 1", screens[12]);
+
+            // The SETUP found at the last sign-in is gone (another device): the new setup makes it again.
+            screens = Play(ToMainMenu, "signin Zed", "Start", "wait 2100", "A", (Action)(() => File.Delete(StoredFile("SETUP"))), "signout", "Start", "wait 100");
+            Assert.Contains(TextFile("TrialModeDCypher")[0], screens[10]);
+            Assert.True(Read<SaveGames.SetUpData>("SETUP").showTimer);
         }
     }
 }

@@ -111,7 +111,7 @@ namespace DCypher
                 GamePublicVariables.storageDeviceDisconnected = true;
             }
             // wait for the file to been read...
-            while (!GamePublicVariables.loadSetUpComplete) 
+            while (!GamePublicVariables.loadSetUpComplete && !GamePublicVariables.storageDeviceDisconnected) 
             { }
         }
 
@@ -258,7 +258,7 @@ namespace DCypher
             GamePublicVariables.storageDevice = Guide.EndShowStorageDeviceSelector(result);
             
             // pause while user selects device...
-            while (GamePublicVariables.storageDevice == null)
+            while (GamePublicVariables.storageDevice == null && !result.IsCompleted)
             { }
 
             if (GamePublicVariables.storageDevice != null)

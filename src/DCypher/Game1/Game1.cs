@@ -519,7 +519,10 @@ namespace DCypher
                                 //Selected colour option changes when using the left thumb stick (Y)
                                 if (gamePadCurrentState.ThumbSticks.Left.Y == 0)
                                 {
-                                    tsCounter = 0;
+                                    if (gamePadCurrentState.ThumbSticks.Left.X == 0)
+                                    {
+                                        tsCounter = 0;
+                                    }
                                     menuMoveDown = false;
                                     menuMoveUp = false;
                                 }
@@ -577,7 +580,10 @@ namespace DCypher
                                 //Code cracker index movement via thumb stick (X)
                                 if (gamePadCurrentState.ThumbSticks.Left.X == 0)
                                 {
-                                    tsCounter = 0;
+                                    if (gamePadCurrentState.ThumbSticks.Left.Y == 0)
+                                    {
+                                        tsCounter = 0;
+                                    }
                                     columnMoveRight = false;
                                     columnMoveLeft = false;
                                 }
@@ -1455,6 +1461,7 @@ namespace DCypher
                                 StorageContainer container = GamePublicVariables.storageDevice.OpenContainer("DCypherHighScores");
                                 GamePublicVariables.savedGamesLocation = container.Path;
                                 GamePublicVariables.fileEnum = 0;
+                                GamePublicVariables.setUpFound = false;
                                 DirectoryInfo dir = new DirectoryInfo(GamePublicVariables.savedGamesLocation);
                                 FileInfo[] info = dir.GetFiles("*.*");
 
