@@ -176,7 +176,7 @@ namespace DCypher
 					{	
 						spriteBatch.DrawString(fontMiram18, "Hide Help", new Vector2(190, 610), Color.Cyan);
 					
-						spriteBatch.Draw(hullPUdtNext, new Rectangle(1170, 60, 20 , 510 ), new Color(255,255,255,255));
+						spriteBatch.Draw(scrollBar, new Rectangle(1170, 60, 20 , 510 ), new Color(255,255,255,255));
 
 						instLineCounter = -1;
 						for (int i = instStart; i < instEnd; i++)
@@ -186,8 +186,8 @@ namespace DCypher
 						}
 						storyLineFloat = (float)storyLineNum;
 						scrollPos = 60.0f + textScrollInd/storyLineFloat * 500;
-						spriteBatch.Draw(esEnergyBar, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
-						spriteBatch.Draw(esEnergyBar, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+						spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+						spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
 						
 	
@@ -645,12 +645,12 @@ namespace DCypher
 					}
 					drawPos = 870 - ((timedGameStr).Length * 16)/2;
 					spriteBatch.DrawString(fontMont20, timedGameStr, new Vector2(drawPos, goNamePosY[0] + 5), Color.DarkCyan);
-					int intStrVisible = (int)((GamePublicVariables.sfxVolume/7)*100);
-					drawPos = 870 - ((intStrVisible + "%").ToString().Length * 16) / 2;
-					spriteBatch.DrawString(fontMont20, (intStrVisible + "%").ToString(), new Vector2(drawPos, goNamePosY[1] + 5), Color.DarkCyan);
-					intStrVisible = (int)((GamePublicVariables.musicVolume/9)*100);
-					drawPos = 870 - ((intStrVisible + "%").ToString().Length * 16) / 2;
-					spriteBatch.DrawString(fontMont20, (intStrVisible + "%").ToString(), new Vector2(drawPos, goNamePosY[2] + 5), Color.DarkCyan);
+					int volumePercent = (int)((GamePublicVariables.sfxVolume/7)*100);
+					drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
+					spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[1] + 5), Color.DarkCyan);
+					volumePercent = (int)((GamePublicVariables.musicVolume/9)*100);
+					drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
+					spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[2] + 5), Color.DarkCyan);
 			
 					drawPos = 395 - ((goName[goSelect].Length * 16) / 2);
 					spriteBatch.DrawString(fontMont20, goName[goSelect], new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
@@ -662,14 +662,14 @@ namespace DCypher
 						  spriteBatch.DrawString(fontMont20, timedGameStr, new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
 						  break;
 					  case 1:
-						  intStrVisible = (int)((GamePublicVariables.sfxVolume/7)*100);
-						  drawPos = 870 - ((intStrVisible + "%").ToString().Length * 16) / 2;
-						  spriteBatch.DrawString(fontMont20, (intStrVisible + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
+						  volumePercent = (int)((GamePublicVariables.sfxVolume/7)*100);
+						  drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
+						  spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
 						  break;
 					  case 2:
-						  intStrVisible = (int)((GamePublicVariables.musicVolume/9)*100);
-						  drawPos = 870 - ((intStrVisible  + "%").ToString().Length * 16) / 2;
-						  spriteBatch.DrawString(fontMont20, (intStrVisible + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
+						  volumePercent = (int)((GamePublicVariables.musicVolume/9)*100);
+						  drawPos = 870 - ((volumePercent  + "%").ToString().Length * 16) / 2;
+						  spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
 						  break;
 					}
 			
@@ -730,7 +730,7 @@ namespace DCypher
 						spriteBatch.Draw(scrollBackground[i], new Rectangle((int)scrollX[i], (int)scrollY[i], 720 , 620 ),Color.White);
 					}
 			
-					spriteBatch.Draw(hullPUdtNext, new Rectangle(1170, 60, 20 , 520 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollBar, new Rectangle(1170, 60, 20 , 520 ), new Color(255,255,255,255));
 			
 					instLineCounter = -1;
 					for (int i = instStart; i < instEnd; i++)
@@ -740,8 +740,8 @@ namespace DCypher
 					}
 					storyLineFloat = (float)storyLineNum;
 					scrollPos = 60.0f + textScrollInd/storyLineFloat * 500;
-					spriteBatch.Draw(esEnergyBar, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
-					spriteBatch.Draw(esEnergyBar, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
 					spriteBatch.Draw(thumbStickLeft, new Rectangle(350, 610, 45 , 45 ), new Color(255,255,255,255));
 					spriteBatch.DrawString(fontMiram18, "Left Thumb Stick to Scroll Page", new Vector2(410, 618), Color.Cyan);
@@ -770,7 +770,7 @@ namespace DCypher
 					spriteBatch.DrawString(fontMiram18, "C", new Vector2(530, 95), Color.Cyan);
 					spriteBatch.DrawString(fontMiram18, "D", new Vector2(575, 95), Color.Cyan);
 			
-					spriteBatch.Draw(hullPUdtNext, new Rectangle(1150, 75, 20 , 520 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollBar, new Rectangle(1150, 75, 20 , 520 ), new Color(255,255,255,255));
 			
 					instLineCounter = -1;
 					for (int i = instStart; i < instEnd; i++)
@@ -780,7 +780,7 @@ namespace DCypher
 					}
 					storyLineFloat = (float)storyLineNum;
 					scrollPos = 75.0f + textScrollInd/storyLineFloat * 500;
-					spriteBatch.Draw(esEnergyBar, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollMarker, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
 					spriteBatch.Draw(thumbStickLeft, new Rectangle(660, 610, 40 , 40 ), new Color(255,255,255,255));
 					spriteBatch.DrawString(fontMiram18, "Left Thumb Stick to Scroll Page", new Vector2(700, 618), Color.Cyan);
@@ -809,7 +809,7 @@ namespace DCypher
 					spriteBatch.DrawString(fontMiram18, "C", new Vector2(530, 95), Color.Cyan);
 					spriteBatch.DrawString(fontMiram18, "D", new Vector2(575, 95), Color.Cyan);
 			
-					spriteBatch.Draw(hullPUdtNext, new Rectangle(1150, 75, 20 , 520 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollBar, new Rectangle(1150, 75, 20 , 520 ), new Color(255,255,255,255));
 			
 					instLineCounter = -1;
 					for (int i = instStart; i < instEnd; i++)
@@ -819,7 +819,7 @@ namespace DCypher
 					}
 					storyLineFloat = (float)storyLineNum;
 					scrollPos = 75.0f + textScrollInd/storyLineFloat * 500;
-					spriteBatch.Draw(esEnergyBar, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollMarker, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
 					spriteBatch.Draw(thumbStickLeft, new Rectangle(660, 610, 40 , 40 ), new Color(255,255,255,255));
 					spriteBatch.DrawString(fontMiram18, "Left Thumb Stick to Scroll Page", new Vector2(700, 618), Color.Cyan);
@@ -865,7 +865,7 @@ namespace DCypher
 					}	
 			  
 			spriteBatch.DrawString(fontMiram24, "D-Cypher Trial Mode", new Vector2(500, 85), Color.Red);
-					spriteBatch.Draw(hullPUdtNext, new Rectangle(1130, 130, 20 , 460 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollBar, new Rectangle(1130, 130, 20 , 460 ), new Color(255,255,255,255));
 					instLineCounter = -1;
 					for (int i = instStart; i < instEnd; i++)
 					{
@@ -874,7 +874,7 @@ namespace DCypher
 					}
 					storyLineFloat = (float)storyLineNum;
 					scrollPos = 130.0f + textScrollInd/storyLineFloat * 450;
-					spriteBatch.Draw(esEnergyBar, new Rectangle(1130, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
+					spriteBatch.Draw(scrollMarker, new Rectangle(1130, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
 					spriteBatch.Draw(thumbStickLeft, new Rectangle(310, 610, 45 , 45 ), new Color(255,255,255,255));
 					spriteBatch.DrawString(fontMiram18, "<ThumbStick.Left> Scroll Page Up/Down", new Vector2(370, 618), Color.Cyan);

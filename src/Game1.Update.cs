@@ -39,7 +39,7 @@ namespace DCypher
             // Update the elapsed time variable we use to drive our animations.
             this.elapsedTime = gameTime.ElapsedGameTime.TotalMilliseconds;
 
-            //Switch on cgame state
+            //Switch on game state
             switch (this.currentState)
             {
                 //Show Main Menu screen
@@ -770,10 +770,10 @@ namespace DCypher
                                 }
 
                                 //Control for help instruction lines scroll - Right thumb stick movement - Scrolling speed depends on number of lines to show
-                                sgStickTimer3 = sgStickTimer3 + elapsedTime;
-                                if (sgStickTimer3 > 60)
+                                textScrollTimer = textScrollTimer + elapsedTime;
+                                if (textScrollTimer > 60)
                                 {
-                                    sgStickTimer3 = 0;
+                                    textScrollTimer = 0;
                                     storyLineFloat = (float)storyLineNum;
                                     scrollVal = (float)(1 + (18 / (storyLineFloat - 18)));
 
@@ -1279,10 +1279,10 @@ namespace DCypher
                         {
                             if (gamePadCurrentState.ThumbSticks.Left.Y == 0)
                             {
-                                mmStickTimer1 = mmStickTimer1 + elapsedTime;
-                                if (mmStickTimer1 > 130)
+                                optionStickTimer = optionStickTimer + elapsedTime;
+                                if (optionStickTimer > 130)
                                 {
-                                    mmStickTimer1 = 0;
+                                    optionStickTimer = 0;
                                     switch (goSelect)
                                     {
                                         //Show timer ON
@@ -1325,10 +1325,10 @@ namespace DCypher
                         {
                             if (gamePadCurrentState.ThumbSticks.Left.Y == 0)
                             {
-                                mmStickTimer1 = mmStickTimer1 + elapsedTime;
-                                if (mmStickTimer1 > 130)
+                                optionStickTimer = optionStickTimer + elapsedTime;
+                                if (optionStickTimer > 130)
                                 {
-                                    mmStickTimer1 = 0;
+                                    optionStickTimer = 0;
                                     switch (goSelect)
                                     {
                                         //Show timer OFF
@@ -1820,10 +1820,10 @@ namespace DCypher
 
                         //Text movement conditions through Thumb stick Y activation via movement up and down, scrolls one line in and one line out, thereby keeping instruction text centred on screen
                         //Movement speed varies with number of lines to be scrolled
-                        sgStickTimer3 = sgStickTimer3 + elapsedTime;
-                        if (sgStickTimer3 > 60)
+                        textScrollTimer = textScrollTimer + elapsedTime;
+                        if (textScrollTimer > 60)
                         {
-                            sgStickTimer3 = 0;
+                            textScrollTimer = 0;
                             storyLineFloat = (float)storyLineNum;
                             scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
@@ -1865,10 +1865,10 @@ namespace DCypher
 
                         //Text movement conditions through Thumb stick Y activation via movement up and down, scrolls one line in and one line out, thereby keeping instruction text centred on screen
                         //Movement speed varies with number of lines to be scrolled
-                        sgStickTimer3 = sgStickTimer3 + elapsedTime;
-                        if (sgStickTimer3 > 60)
+                        textScrollTimer = textScrollTimer + elapsedTime;
+                        if (textScrollTimer > 60)
                         {
-                            sgStickTimer3 = 0;
+                            textScrollTimer = 0;
                             storyLineFloat = (float)storyLineNum;
                             scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
@@ -1910,10 +1910,10 @@ namespace DCypher
 
                         //Text movement conditions through Thumb stick Y activation via movement up and down, scrolls one line in and one line out, thereby keeping instruction text centred on screen
                         //Movement speed varies with number of lines to be scrolled
-                        sgStickTimer3 = sgStickTimer3 + elapsedTime;
-                        if (sgStickTimer3 > 60)
+                        textScrollTimer = textScrollTimer + elapsedTime;
+                        if (textScrollTimer > 60)
                         {
-                            sgStickTimer3 = 0;
+                            textScrollTimer = 0;
                             storyLineFloat = (float)storyLineNum;
                             scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
@@ -2052,10 +2052,10 @@ namespace DCypher
                         MoveClouds();
 
                         //Thumb stick scrolling of the trial mode text
-                        sgStickTimer3 = sgStickTimer3 + elapsedTime;
-                        if (sgStickTimer3 > 60)
+                        textScrollTimer = textScrollTimer + elapsedTime;
+                        if (textScrollTimer > 60)
                         {
-                            sgStickTimer3 = 0;
+                            textScrollTimer = 0;
                             storyLineFloat = (float)storyLineNum;
                             scrollVal = (float)(1 + (15 / (storyLineFloat - 15)));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)

@@ -43,8 +43,8 @@ namespace DCypher
         Texture2D confirmExitBox;
         Texture2D timeBox;
         Texture2D infoBox;
-        Texture2D hullPUdtNext;
-        Texture2D esEnergyBar;
+        Texture2D scrollBar;
+        Texture2D scrollMarker;
         Texture2D thumbStickLeft;
         Texture2D thumbStickRight;
         Texture2D optionBox1;
@@ -212,9 +212,9 @@ namespace DCypher
         double splashTimer = 0;
         double waitTimer = 0;
         double musicGamePlayTimer = 0;
-        double mmStickTimer1 = 0;
+        double optionStickTimer = 0;
         double sgStickTimer2 = 0;
-        double sgStickTimer3 = 0;
+        double textScrollTimer = 0;
         double elapsedTime = 0;        
         double scoreTimer = 0;
         byte redAlpha,
@@ -408,8 +408,8 @@ namespace DCypher
             confirmBox = Content.Load<Texture2D>("Textures\\ConfirmTile2");
             interfaceBox = Content.Load<Texture2D>("Textures\\InterfaceTile");
             confirmExitBox = Content.Load<Texture2D>("Textures\\ConfirmExitTile");
-            hullPUdtNext = Content.Load<Texture2D>("Textures\\MenuBarDC");
-            esEnergyBar = Content.Load<Texture2D>("Textures\\MenuBarDC");
+            scrollBar = Content.Load<Texture2D>("Textures\\MenuBarDC");
+            scrollMarker = Content.Load<Texture2D>("Textures\\MenuBarDC");
             thumbStickLeft = Content.Load<Texture2D>("Textures\\xboxControllerLeftThumbstick");
             thumbStickRight = Content.Load<Texture2D>("Textures\\xboxControllerRightThumbstick");
             rightShoulder = Content.Load<Texture2D>("Textures\\xboxControllerRightShoulder");
