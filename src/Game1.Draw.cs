@@ -184,7 +184,7 @@ namespace DCypher
 							instLineCounter = instLineCounter + 1;
 							spriteBatch.DrawString(fontMont20, instructionLine[i], new Vector2(825, 70 + instLineCounter * 27), Color.White);
 						}
-						storyLineFloat = (float)storyLineNum;
+						storyLineFloat = storyLineNum;
 						scrollPos = 60.0f + textScrollInd/storyLineFloat * 500;
 						spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 						spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
@@ -646,11 +646,11 @@ namespace DCypher
 					drawPos = 870 - ((timedGameStr).Length * 16)/2;
 					spriteBatch.DrawString(fontMont20, timedGameStr, new Vector2(drawPos, goNamePosY[0] + 5), Color.DarkCyan);
 					int volumePercent = (int)((GamePublicVariables.sfxVolume/7)*100);
-					drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
-					spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[1] + 5), Color.DarkCyan);
+					drawPos = 870 - ((volumePercent + "%").Length * 16) / 2;
+					spriteBatch.DrawString(fontMont20, volumePercent + "%", new Vector2(drawPos, goNamePosY[1] + 5), Color.DarkCyan);
 					volumePercent = (int)((GamePublicVariables.musicVolume/9)*100);
-					drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
-					spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[2] + 5), Color.DarkCyan);
+					drawPos = 870 - ((volumePercent + "%").Length * 16) / 2;
+					spriteBatch.DrawString(fontMont20, volumePercent + "%", new Vector2(drawPos, goNamePosY[2] + 5), Color.DarkCyan);
 			
 					drawPos = 395 - ((goName[goSelect].Length * 16) / 2);
 					spriteBatch.DrawString(fontMont20, goName[goSelect], new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
@@ -663,13 +663,13 @@ namespace DCypher
 						  break;
 					  case 1:
 						  volumePercent = (int)((GamePublicVariables.sfxVolume/7)*100);
-						  drawPos = 870 - ((volumePercent + "%").ToString().Length * 16) / 2;
-						  spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
+						  drawPos = 870 - ((volumePercent + "%").Length * 16) / 2;
+						  spriteBatch.DrawString(fontMont20, volumePercent + "%", new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
 						  break;
 					  case 2:
 						  volumePercent = (int)((GamePublicVariables.musicVolume/9)*100);
-						  drawPos = 870 - ((volumePercent  + "%").ToString().Length * 16) / 2;
-						  spriteBatch.DrawString(fontMont20, (volumePercent + "%").ToString(), new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
+						  drawPos = 870 - ((volumePercent  + "%").Length * 16) / 2;
+						  spriteBatch.DrawString(fontMont20, volumePercent + "%", new Vector2(drawPos, goNamePosY[goSelect] + 5), Color.Cyan);
 						  break;
 					}
 			
@@ -738,7 +738,7 @@ namespace DCypher
 						instLineCounter = instLineCounter + 1;
 						spriteBatch.DrawString(fontMiram24, instructionLine[i], new Vector2(135, 70 + instLineCounter * 30), Color.White);
 					}
-					storyLineFloat = (float)storyLineNum;
+					storyLineFloat = storyLineNum;
 					scrollPos = 60.0f + textScrollInd/storyLineFloat * 500;
 					spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 					spriteBatch.Draw(scrollMarker, new Rectangle(1170, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
@@ -778,7 +778,7 @@ namespace DCypher
 						instLineCounter = instLineCounter + 1;
 						spriteBatch.DrawString(fontMont20, instructionLine[i], new Vector2(680, 70 + instLineCounter * 30), Color.White);
 					}
-					storyLineFloat = (float)storyLineNum;
+					storyLineFloat = storyLineNum;
 					scrollPos = 75.0f + textScrollInd/storyLineFloat * 500;
 					spriteBatch.Draw(scrollMarker, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
@@ -817,7 +817,7 @@ namespace DCypher
 						instLineCounter = instLineCounter + 1;
 						spriteBatch.DrawString(fontMont20, instructionLine[i], new Vector2(680, 70 + instLineCounter * 30), Color.White);
 					}
-					storyLineFloat = (float)storyLineNum;
+					storyLineFloat = storyLineNum;
 					scrollPos = 75.0f + textScrollInd/storyLineFloat * 500;
 					spriteBatch.Draw(scrollMarker, new Rectangle(1150, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 
@@ -872,7 +872,7 @@ namespace DCypher
 						instLineCounter = instLineCounter + 1;
 						spriteBatch.DrawString(fontMiram24, instructionLine[i], new Vector2(135, 130 + instLineCounter * 30), Color.White);
 					}
-					storyLineFloat = (float)storyLineNum;
+					storyLineFloat = storyLineNum;
 					scrollPos = 130.0f + textScrollInd/storyLineFloat * 450;
 					spriteBatch.Draw(scrollMarker, new Rectangle(1130, (int)scrollPos, 20 , 20 ), new Color(255,255,255,255));
 

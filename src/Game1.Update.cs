@@ -118,7 +118,7 @@ namespace DCypher
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuMainOption < -0)
+                                    if (MenuMainOption < 0)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuMainOption = 5;
@@ -177,7 +177,7 @@ namespace DCypher
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuMainOption < -0)
+                                    if (MenuMainOption < 0)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuMainOption = 5;
@@ -328,7 +328,7 @@ namespace DCypher
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuModeOption < -0)
+                                    if (MenuModeOption < 0)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuModeOption = 3;
@@ -386,7 +386,7 @@ namespace DCypher
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuModeOption < -0)
+                                    if (MenuModeOption < 0)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuModeOption = 3;
@@ -774,8 +774,8 @@ namespace DCypher
                                 if (textScrollTimer > 60)
                                 {
                                     textScrollTimer = 0;
-                                    storyLineFloat = (float)storyLineNum;
-                                    scrollVal = (float)(1 + (18 / (storyLineFloat - 18)));
+                                    storyLineFloat = storyLineNum;
+                                    scrollVal = 1 + (18 / (storyLineFloat - 18));
 
                                     if (gamePadCurrentState.ThumbSticks.Right.Y < 0)
                                     {
@@ -902,8 +902,7 @@ namespace DCypher
                                 //Calculate the score if the code is cracked, otherwise move to the next attempt row
                                 if (codeCracked == true)
                                 {
-                                    gameETFinal = gameElapsedTime;
-                                    timeTaken = (double)((600000 - gameETFinal) / 10000);
+                                    timeTaken = (600000 - gameElapsedTime) / 10000;
                                     if (timeTaken < 1)
                                     {
                                         timeTaken = 1;
@@ -914,12 +913,12 @@ namespace DCypher
                                     //Reduce score if clue is given depending if only one clue is given, or two
                                     if (clueNumberGiven == 1)
                                     {
-                                        GamePublicVariables.score = (int)(GamePublicVariables.score / 2);
+                                        GamePublicVariables.score = GamePublicVariables.score / 2;
                                     }
 
                                     if (clueNumberGiven == 2)
                                     {
-                                        GamePublicVariables.score = (int)(GamePublicVariables.score / 3);
+                                        GamePublicVariables.score = GamePublicVariables.score / 3;
                                     }
 
                                     //No score if the code is cracked within the first two attempts
@@ -1120,7 +1119,7 @@ namespace DCypher
                                 {
                                     soundBank.PlayCue("Move1");
                                 }
-                                if (goSelect < -0)
+                                if (goSelect < 0)
                                 {
                                     soundBank.PlayCue("Move1");
                                     goSelect = goSelectMax - 1;
@@ -1265,7 +1264,7 @@ namespace DCypher
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (goSelect < -0)
+                                    if (goSelect < 0)
                                     {
                                         soundBank.PlayCue("Move1");
                                         goSelect = goSelectMax - 1;
@@ -1710,7 +1709,7 @@ namespace DCypher
                                 {
                                     soundBank.PlayCue("Move1");
                                 }
-                                if (instrSelect < -0)
+                                if (instrSelect < 0)
                                 {
                                     soundBank.PlayCue("Move1");
                                     instrSelect = instrSelectMax - 1;
@@ -1746,7 +1745,7 @@ namespace DCypher
                                 {
                                     soundBank.PlayCue("Move1");
                                 }
-                                if (instrSelect < -0)
+                                if (instrSelect < 0)
                                 {
                                     soundBank.PlayCue("Move1");
                                     instrSelect = instrSelectMax - 1;
@@ -1824,8 +1823,8 @@ namespace DCypher
                         if (textScrollTimer > 60)
                         {
                             textScrollTimer = 0;
-                            storyLineFloat = (float)storyLineNum;
-                            scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
+                            storyLineFloat = storyLineNum;
+                            scrollVal = 1 + (17 / (storyLineFloat - 17));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
                             {
                                 if (instEnd < storyLineNum)
@@ -1869,8 +1868,8 @@ namespace DCypher
                         if (textScrollTimer > 60)
                         {
                             textScrollTimer = 0;
-                            storyLineFloat = (float)storyLineNum;
-                            scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
+                            storyLineFloat = storyLineNum;
+                            scrollVal = 1 + (17 / (storyLineFloat - 17));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
                             {
                                 if (instEnd < storyLineNum)
@@ -1914,8 +1913,8 @@ namespace DCypher
                         if (textScrollTimer > 60)
                         {
                             textScrollTimer = 0;
-                            storyLineFloat = (float)storyLineNum;
-                            scrollVal = (float)(1 + (17 / (storyLineFloat - 17)));
+                            storyLineFloat = storyLineNum;
+                            scrollVal = 1 + (17 / (storyLineFloat - 17));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
                             {
                                 if (instEnd < storyLineNum)
@@ -2056,8 +2055,8 @@ namespace DCypher
                         if (textScrollTimer > 60)
                         {
                             textScrollTimer = 0;
-                            storyLineFloat = (float)storyLineNum;
-                            scrollVal = (float)(1 + (15 / (storyLineFloat - 15)));
+                            storyLineFloat = storyLineNum;
+                            scrollVal = 1 + (15 / (storyLineFloat - 15));
                             if (gamePadCurrentState.ThumbSticks.Left.Y < 0)
                             {
                                 if (instEnd < storyLineNum)

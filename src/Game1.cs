@@ -207,7 +207,6 @@ namespace DCypher
         double tsCounter2 = 0;
         double splashAlphaTimer = 0;
         double timeTaken=0;
-        double gameETFinal=0;
         double gameElapsedTime = 0;
         double splashTimer = 0;
         double waitTimer = 0;
