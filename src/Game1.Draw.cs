@@ -53,7 +53,7 @@ namespace DCypher
 						menuMainText[0] = "Play Game";
 				    }
 				
-				    for (int i = 0; i < 6; i++)
+				    for (int i = 0; i < GameConstants.MainMenuMaxMenus; i++)
 				    {
 				    	if (MenuMainOption != i)
 				    	{
@@ -82,7 +82,7 @@ namespace DCypher
 			  		 spriteBatch.Draw(modeBox, new Rectangle(320, 220, 640 , 300 ), new Color(0,0,0,60));
 
 			
-					for (int i = 0; i < 4; i++)
+					for (int i = 0; i < GameConstants.ModeMenuMax; i++)
 				    {
 				    	if (MenuModeOption != i)
 				    	{

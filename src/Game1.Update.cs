@@ -97,11 +97,11 @@ namespace DCypher
                                 if (gamePadPreviousState.DPad.Down != ButtonState.Pressed)
                                 {
                                     MenuMainOption++;
-                                    if (MenuMainOption < 6)
+                                    if (MenuMainOption < GameConstants.MainMenuMaxMenus)
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuMainOption >= 6)
+                                    if (MenuMainOption >= GameConstants.MainMenuMaxMenus)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuMainOption = 0;
@@ -155,11 +155,11 @@ namespace DCypher
                                 {
                                     menuMoveDown = true;
                                     MenuMainOption++;
-                                    if (MenuMainOption < 6)
+                                    if (MenuMainOption < GameConstants.MainMenuMaxMenus)
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuMainOption >= 6)
+                                    if (MenuMainOption >= GameConstants.MainMenuMaxMenus)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuMainOption = 0;
@@ -307,11 +307,11 @@ namespace DCypher
                                 if (gamePadPreviousState.DPad.Down != ButtonState.Pressed)
                                 {
                                     MenuModeOption++;
-                                    if (MenuModeOption < 4)
+                                    if (MenuModeOption < GameConstants.ModeMenuMax)
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuModeOption >= 4)
+                                    if (MenuModeOption >= GameConstants.ModeMenuMax)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuModeOption = 0;
@@ -364,11 +364,11 @@ namespace DCypher
                                 {
                                     menuMoveDown = true;
                                     MenuModeOption++;
-                                    if (MenuModeOption < 4)
+                                    if (MenuModeOption < GameConstants.ModeMenuMax)
                                     {
                                         soundBank.PlayCue("Move1");
                                     }
-                                    if (MenuModeOption >= 4)
+                                    if (MenuModeOption >= GameConstants.ModeMenuMax)
                                     {
                                         soundBank.PlayCue("Move1");
                                         MenuModeOption = 0;

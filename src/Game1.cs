@@ -96,7 +96,7 @@ namespace DCypher
         GamePadState gamePadCurrentState;
         Matrix cameraProjectionMatrix;
         Matrix cameraViewMatrix;
-        Vector3 cameraPosition = new Vector3(0, 0, 2000);
+        Vector3 cameraPosition = new Vector3(0, 0, GameConstants.cameraHeight);
         Vector3 cameraLookAt = new Vector3(0, 0, 0);
 
         PlayerIndex controllingPlayer;
