@@ -1460,21 +1460,7 @@ namespace DCypher
                                 StorageContainer container = GamePublicVariables.storageDevice.OpenContainer("DCypherHighScores");
                                 GamePublicVariables.savedGamesLocation = container.Path;
                                 GamePublicVariables.fileEnum = 0;
-                                GamePublicVariables.setUpFound = false;
-                                DirectoryInfo dir = new DirectoryInfo(GamePublicVariables.savedGamesLocation);
-                                FileInfo[] info = dir.GetFiles("*.*");
-
-                                if (dir.Exists)
-                                {
-                                    foreach (FileInfo f in info)
-                                    {
-                                        if (f.Name == "SETUP")
-                                        {
-                                            GamePublicVariables.setUpFound = true;
-                                            break;
-                                        }
-                                    }
-                                }
+                                SaveGames.SearchForSetUpFile(GamePublicVariables.savedGamesLocation);
 
                                 container.Dispose();
                                 do
